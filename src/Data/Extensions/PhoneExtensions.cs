@@ -1,0 +1,33 @@
+using Android.App;
+using Android.Content;
+using Android.Content.Res;
+using Android.Net;
+using Android.Telephony;
+
+namespace HauRueck.Data.Extensions
+{
+  // Name space needs to divided into multiple files
+  // ReSharper disable CheckNamespace
+  internal static class PhoneExtensions
+  {
+    // ReSharper restore CheckNamespace
+    private static Resources Res
+    { 
+      get { return Application.Context.Resources; }
+    }
+
+    /// <summary>
+    /// Opens the phone client with the specified phone number.
+    /// </summary>
+    /// <param name="phoneNumber">Phone number to call.</param>
+    /// <param name="callingActivity">The calling activity.</param>
+    public static void Dial(this Phone phoneNumber, Activity callingActivity)
+    {
+      // ActionCall places the call right away instead of opening the dialer. Android only allows
+      // it with the CALL_PHONE permission.
+      Uri phoneAction = Uri.Parse("tel:" + phoneNumber.NumberWithDigitsOnly);
+      Intent phoneActivity = new Intent(Intent.ActionCall, phoneAction);
+      callingActivity.StartActivity(phoneActivity);
+    }
+  }
+}
