@@ -112,8 +112,44 @@ namespace HauRueck {
 		///</summary>
 		public class Drawable {
 			
+			// aapt resource value: 0x7f02001b
+			public const int Contact = 2130837531;
+			
+			// aapt resource value: 0x7f02001c
+			public const int Cutpiece = 2130837532;
+			
+			// aapt resource value: 0x7f02001d
+			public const int Danger = 2130837533;
+			
+			// aapt resource value: 0x7f02001e
+			public const int Danger128 = 2130837534;
+			
+			// aapt resource value: 0x7f02001f
+			public const int Fixed = 2130837535;
+			
+			// aapt resource value: 0x7f020020
+			public const int HauRueck = 2130837536;
+			
+			// aapt resource value: 0x7f020021
+			public const int LicenseMinimal = 2130837537;
+			
+			// aapt resource value: 0x7f020022
+			public const int Mobile = 2130837538;
+			
+			// aapt resource value: 0x7f020023
+			public const int OrderPosition = 2130837539;
+			
+			// aapt resource value: 0x7f020024
+			public const int Phone = 2130837540;
+			
+			// aapt resource value: 0x7f020025
+			public const int WoodLoggerOrder = 2130837541;
+			
 			// aapt resource value: 0x7f020000
 			public const int _Icons = 2130837504;
+			
+			// aapt resource value: 0x7f020026
+			public const int accept = 2130837542;
 			
 			// aapt resource value: 0x7f020001
 			public const int auction_hammer_gavel = 2130837505;
@@ -139,11 +175,29 @@ namespace HauRueck {
 			// aapt resource value: 0x7f020008
 			public const int danger = 2130837512;
 			
+			// aapt resource value: 0x7f020027
+			public const int delete = 2130837543;
+			
 			// aapt resource value: 0x7f020009
 			public const int email = 2130837513;
 			
 			// aapt resource value: 0x7f02000a
 			public const int help_2 = 2130837514;
+			
+			// aapt resource value: 0x7f020028
+			public const int ic_cut_piece_not_used_bw = 2130837544;
+			
+			// aapt resource value: 0x7f020029
+			public const int ic_cut_piece_used_bw = 2130837545;
+			
+			// aapt resource value: 0x7f02002a
+			public const int ic_cut_piece_used_with_location_bw = 2130837546;
+			
+			// aapt resource value: 0x7f02002b
+			public const int ic_tree_group_broadleaf_white_48dp = 2130837547;
+			
+			// aapt resource value: 0x7f02002c
+			public const int ic_tree_group_conifer_white_48dp = 2130837548;
 			
 			// aapt resource value: 0x7f02000b
 			public const int import_ = 2130837515;
@@ -156,6 +210,12 @@ namespace HauRueck {
 			
 			// aapt resource value: 0x7f02000e
 			public const int logo48 = 2130837518;
+			
+			// aapt resource value: 0x7f02002d
+			public const int logs_stapled = 2130837549;
+			
+			// aapt resource value: 0x7f02002e
+			public const int logs_unstapled = 2130837550;
 			
 			// aapt resource value: 0x7f02000f
 			public const int openlayers_trac = 2130837519;
@@ -193,6 +253,9 @@ namespace HauRueck {
 			// aapt resource value: 0x7f02001a
 			public const int tree_2 = 2130837530;
 			
+			// aapt resource value: 0x7f02002f
+			public const int tree_group_unknown = 2130837551;
+			
 			static Drawable() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -212,6 +275,21 @@ namespace HauRueck {
 			
 			// aapt resource value: 0x7f0b0034
 			public const int AbbreviationsMenuItem = 2131427380;
+			
+			// aapt resource value: 0x7f0b0038
+			public const int ActionAbbreviations = 2131427384;
+			
+			// aapt resource value: 0x7f0b0039
+			public const int ActionInfoAbout = 2131427385;
+			
+			// aapt resource value: 0x7f0b003a
+			public const int ActionLicenseInfo = 2131427386;
+			
+			// aapt resource value: 0x7f0b003b
+			public const int ActionManual = 2131427387;
+			
+			// aapt resource value: 0x7f0b003c
+			public const int ActionSettings = 2131427388;
 			
 			// aapt resource value: 0x7f0b002a
 			public const int ActiproInfoTextView = 2131427370;
@@ -258,11 +336,20 @@ namespace HauRueck {
 			// aapt resource value: 0x7f0b0016
 			public const int ForestHoldingTextView = 2131427350;
 			
+			// aapt resource value: 0x7f0b003d
+			public const int GitHubAuthorLinkTextView = 2131427389;
+			
+			// aapt resource value: 0x7f0b003e
+			public const int GitHubLinkTextView = 2131427390;
+			
 			// aapt resource value: 0x7f0b0012
 			public const int GoodsGradeTextView = 2131427346;
 			
 			// aapt resource value: 0x7f0b001b
 			public const int GoodsGradesTextView = 2131427355;
+			
+			// aapt resource value: 0x7f0b003f
+			public const int GoogleCodeLinkTextView = 2131427391;
 			
 			// aapt resource value: 0x7f0b0037
 			public const int InfoMenuItem = 2131427383;
@@ -272,6 +359,9 @@ namespace HauRueck {
 			
 			// aapt resource value: 0x7f0b000c
 			public const int LeftPartLinearLayout = 2131427340;
+			
+			// aapt resource value: 0x7f0b0040
+			public const int LicenseLinkTextView = 2131427392;
 			
 			// aapt resource value: 0x7f0b0036
 			public const int LicenseMenuItem = 2131427382;
@@ -324,6 +414,9 @@ namespace HauRueck {
 			// aapt resource value: 0x7f0b0033
 			public const int PreferencesMenuItem = 2131427379;
 			
+			// aapt resource value: 0x7f0b0041
+			public const int QualeLiaLinkTextView = 2131427393;
+			
 			// aapt resource value: 0x7f0b001f
 			public const int RescuePointCountyTextView = 2131427359;
 			
@@ -366,14 +459,176 @@ namespace HauRueck {
 			// aapt resource value: 0x7f0b0026
 			public const int VersionCodeTextView = 2131427366;
 			
+			// aapt resource value: 0x7f0b0042
+			public const int VersionTextView = 2131427394;
+			
 			// aapt resource value: 0x7f0b0003
 			public const int WorkingAreaFrag = 2131427331;
 			
 			// aapt resource value: 0x7f0b0009
 			public const int WorkingAreaSpinner = 2131427337;
 			
+			// aapt resource value: 0x7f0b0043
+			public const int XamarinComponentsLinkTextView = 2131427395;
+			
+			// aapt resource value: 0x7f0b0044
+			public const int XamarinLinkTextView = 2131427396;
+			
 			// aapt resource value: 0x7f0b002d
 			public const int ZhebrakovInfoTextView = 2131427373;
+			
+			// aapt resource value: 0x7f0b0045
+			public const int amountLengthDiameter = 2131427397;
+			
+			// aapt resource value: 0x7f0b0046
+			public const int assumeCheckBox = 2131427398;
+			
+			// aapt resource value: 0x7f0b0047
+			public const int calteDorLinkTextView = 2131427399;
+			
+			// aapt resource value: 0x7f0b0048
+			public const int contactNameTextView = 2131427400;
+			
+			// aapt resource value: 0x7f0b0049
+			public const int context_menu_delete_order_position = 2131427401;
+			
+			// aapt resource value: 0x7f0b004a
+			public const int context_menu_show_cut_piece_details = 2131427402;
+			
+			// aapt resource value: 0x7f0b004b
+			public const int context_menu_show_order_position_details = 2131427403;
+			
+			// aapt resource value: 0x7f0b004c
+			public const int context_menu_show_order_position_rescue_point = 2131427404;
+			
+			// aapt resource value: 0x7f0b004d
+			public const int dateTimeRetrieved = 2131427405;
+			
+			// aapt resource value: 0x7f0b004e
+			public const int detailedRescuePointInfoContactFragmentContainerLinearLayout = 2131427406;
+			
+			// aapt resource value: 0x7f0b004f
+			public const int detailedRescuePointInfoRescuePointIdAndDescriptionTextView = 2131427407;
+			
+			// aapt resource value: 0x7f0b0050
+			public const int forestDistrict = 2131427408;
+			
+			// aapt resource value: 0x7f0b0051
+			public const int forestDistrictValueTextView = 2131427409;
+			
+			// aapt resource value: 0x7f0b0052
+			public const int forestHolding = 2131427410;
+			
+			// aapt resource value: 0x7f0b0053
+			public const int forestHoldingValueTextView = 2131427411;
+			
+			// aapt resource value: 0x7f0b0054
+			public const int goodsGrade = 2131427412;
+			
+			// aapt resource value: 0x7f0b0055
+			public const int goodsGradesValueTextView = 2131427413;
+			
+			// aapt resource value: 0x7f0b0056
+			public const int imgCutPieceFetchState = 2131427414;
+			
+			// aapt resource value: 0x7f0b0057
+			public const int imgLocation = 2131427415;
+			
+			// aapt resource value: 0x7f0b0058
+			public const int imgTreeGroup = 2131427416;
+			
+			// aapt resource value: 0x7f0b0059
+			public const int lumberValueTextView = 2131427417;
+			
+			// aapt resource value: 0x7f0b005a
+			public const int mainControlLinearLayout = 2131427418;
+			
+			// aapt resource value: 0x7f0b005b
+			public const int mainErrorTextView = 2131427419;
+			
+			// aapt resource value: 0x7f0b005c
+			public const int mainFetchWoodButton = 2131427420;
+			
+			// aapt resource value: 0x7f0b005d
+			public const int mainRetrieveOrderPositionsButton = 2131427421;
+			
+			// aapt resource value: 0x7f0b005e
+			public const int mainWorkingAreaSpinner = 2131427422;
+			
+			// aapt resource value: 0x7f0b005f
+			public const int no_entries_textview = 2131427423;
+			
+			// aapt resource value: 0x7f0b0060
+			public const int note = 2131427424;
+			
+			// aapt resource value: 0x7f0b0061
+			public const int noteRow = 2131427425;
+			
+			// aapt resource value: 0x7f0b0062
+			public const int number = 2131427426;
+			
+			// aapt resource value: 0x7f0b0063
+			public const int order_positions_cutpieces_expandablelistview = 2131427427;
+			
+			// aapt resource value: 0x7f0b0064
+			public const int section = 2131427428;
+			
+			// aapt resource value: 0x7f0b0065
+			public const int sectionValueTextView = 2131427429;
+			
+			// aapt resource value: 0x7f0b0066
+			public const int show_map_button = 2131427430;
+			
+			// aapt resource value: 0x7f0b0067
+			public const int sizeGrade = 2131427431;
+			
+			// aapt resource value: 0x7f0b0068
+			public const int sizeGradeValueTextView = 2131427432;
+			
+			// aapt resource value: 0x7f0b0069
+			public const int solidCubicMeterValueTextView = 2131427433;
+			
+			// aapt resource value: 0x7f0b006a
+			public const int txtCount = 2131427434;
+			
+			// aapt resource value: 0x7f0b006b
+			public const int txtCutPieceLengthDiameterAmount = 2131427435;
+			
+			// aapt resource value: 0x7f0b006c
+			public const int txtCutPieceNumber = 2131427436;
+			
+			// aapt resource value: 0x7f0b006d
+			public const int txtDateTimeRetrieved = 2131427437;
+			
+			// aapt resource value: 0x7f0b006e
+			public const int txtForestHolding = 2131427438;
+			
+			// aapt resource value: 0x7f0b006f
+			public const int txtGoodsGrade = 2131427439;
+			
+			// aapt resource value: 0x7f0b0070
+			public const int txtKind = 2131427440;
+			
+			// aapt resource value: 0x7f0b0071
+			public const int txtRescuePointDistrict = 2131427441;
+			
+			// aapt resource value: 0x7f0b0072
+			public const int txtRescuePointNumber = 2131427442;
+			
+			// aapt resource value: 0x7f0b0073
+			public const int txtSizeGrade = 2131427443;
+			
+			// aapt resource value: 0x7f0b0074
+			public const int txtSolidCubicMeter = 2131427444;
+			
+			// aapt resource value: 0x7f0b0075
+			public const int webview = 2131427445;
+			
+			// aapt resource value: 0x7f0b0076
+			public const int woodType = 2131427446;
+			
+			// aapt resource value: 0x7f0b0077
+			public const int working_area_fragment = 2131427447;
 			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -412,6 +667,9 @@ namespace HauRueck {
 		///</summary>
 		public class Layout {
 			
+			// aapt resource value: 0x7f03000f
+			public const int AbbreviationsDialog = 2130903055;
+			
 			// aapt resource value: 0x7f030000
 			public const int Activity_DetailedRescuePointInfo = 2130903040;
 			
@@ -436,6 +694,48 @@ namespace HauRueck {
 			// aapt resource value: 0x7f030007
 			public const int Adapter_WorkingAreaSelectionItem = 2130903047;
 			
+			// aapt resource value: 0x7f030010
+			public const int ContactFragment = 2130903056;
+			
+			// aapt resource value: 0x7f030011
+			public const int CutPieceDetailsDialog = 2130903057;
+			
+			// aapt resource value: 0x7f030012
+			public const int DetailedRescuePointInfoLayout = 2130903058;
+			
+			// aapt resource value: 0x7f030013
+			public const int DublicateOrderPositionsDialog = 2130903059;
+			
+			// aapt resource value: 0x7f030014
+			public const int FetchWoodCutPieceChild = 2130903060;
+			
+			// aapt resource value: 0x7f030015
+			public const int FetchWoodListActivity = 2130903061;
+			
+			// aapt resource value: 0x7f030016
+			public const int FetchWoodMapActivity = 2130903062;
+			
+			// aapt resource value: 0x7f030017
+			public const int FetchWoodPositionGroup = 2130903063;
+			
+			// aapt resource value: 0x7f030018
+			public const int InfoAboutDialog = 2130903064;
+			
+			// aapt resource value: 0x7f030019
+			public const int LicenseDialog = 2130903065;
+			
+			// aapt resource value: 0x7f03001a
+			public const int MainLayout = 2130903066;
+			
+			// aapt resource value: 0x7f03001b
+			public const int OrderPositionDetailsDialog = 2130903067;
+			
+			// aapt resource value: 0x7f03001c
+			public const int OrderPositionDublicateItemLayout = 2130903068;
+			
+			// aapt resource value: 0x7f03001d
+			public const int SpinnerRowLayout = 2130903069;
+			
 			// aapt resource value: 0x7f030008
 			public const int View_Abbreviations = 2130903048;
 			
@@ -457,6 +757,9 @@ namespace HauRueck {
 			// aapt resource value: 0x7f03000e
 			public const int View_OrderPositionDublicates = 2130903054;
 			
+			// aapt resource value: 0x7f03001e
+			public const int WorkingareaSelectionItemLayout = 2130903070;
+			
 			static Layout() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -471,8 +774,17 @@ namespace HauRueck {
 		///</summary>
 		public class Menu {
 			
+			// aapt resource value: 0x7f0a0003
+			public const int MainMenu = 2131361795;
+			
 			// aapt resource value: 0x7f0a0000
 			public const int context_menu_cut_piece = 2131361792;
+			
+			// aapt resource value: 0x7f0a0004
+			public const int context_menu_for_cut_piece = 2131361796;
+			
+			// aapt resource value: 0x7f0a0005
+			public const int context_menu_for_order_position = 2131361797;
 			
 			// aapt resource value: 0x7f0a0001
 			public const int context_menu_order_position = 2131361793;
@@ -499,6 +811,9 @@ namespace HauRueck {
 			
 			// aapt resource value: 0x7f09004f
 			public const int Abbreviations = 2131296335;
+			
+			// aapt resource value: 0x7f090093
+			public const int About = 2131296403;
 			
 			// aapt resource value: 0x7f09003f
 			public const int Accept = 2131296319;
@@ -536,6 +851,9 @@ namespace HauRueck {
 			// aapt resource value: 0x7f090052
 			public const int Buyer = 2131296338;
 			
+			// aapt resource value: 0x7f090094
+			public const int CallFailedText = 2131296404;
+			
 			// aapt resource value: 0x7f090041
 			public const int Cancel = 2131296321;
 			
@@ -551,11 +869,26 @@ namespace HauRueck {
 			// aapt resource value: 0x7f090053
 			public const int CutPiece = 2131296339;
 			
+			// aapt resource value: 0x7f090095
+			public const int CutPieceDetails = 2131296405;
+			
+			// aapt resource value: 0x7f090096
+			public const int DataDirFilesCountMismatchModel = 2131296406;
+			
+			// aapt resource value: 0x7f090097
+			public const int DataUpdatedText = 2131296407;
+			
 			// aapt resource value: 0x7f090055
 			public const int DateTime = 2131296341;
 			
 			// aapt resource value: 0x7f090056
 			public const int DateTime_Short = 2131296342;
+			
+			// aapt resource value: 0x7f090098
+			public const int DateToday = 2131296408;
+			
+			// aapt resource value: 0x7f090099
+			public const int DateYesterday = 2131296409;
 			
 			// aapt resource value: 0x7f090043
 			public const int Decline = 2131296323;
@@ -571,6 +904,9 @@ namespace HauRueck {
 			
 			// aapt resource value: 0x7f090059
 			public const int Diameter_Short = 2131296345;
+			
+			// aapt resource value: 0x7f09009a
+			public const int DublicateOrderPositions = 2131296410;
 			
 			// aapt resource value: 0x7f09005a
 			public const int Emergency = 2131296346;
@@ -623,6 +959,9 @@ namespace HauRueck {
 			// aapt resource value: 0x7f090065
 			public const int Lumber = 2131296357;
 			
+			// aapt resource value: 0x7f09009b
+			public const int LumberFormat = 2131296411;
+			
 			// aapt resource value: 0x7f090066
 			public const int Lumber_Short = 2131296358;
 			
@@ -632,11 +971,23 @@ namespace HauRueck {
 			// aapt resource value: 0x7f090067
 			public const int Map = 2131296359;
 			
+			// aapt resource value: 0x7f09009c
+			public const int MissingDataDirFiles = 2131296412;
+			
+			// aapt resource value: 0x7f09009d
+			public const int MissingEmailPop3Settings = 2131296413;
+			
 			// aapt resource value: 0x7f090090
 			public const int Name_Abbreviation_Format = 2131296400;
 			
 			// aapt resource value: 0x7f090049
 			public const int No = 2131296329;
+			
+			// aapt resource value: 0x7f09009e
+			public const int NoDataAvailable = 2131296414;
+			
+			// aapt resource value: 0x7f09009f
+			public const int NoEmailsFound = 2131296415;
 			
 			// aapt resource value: 0x7f090077
 			public const int NoInternetFound = 2131296375;
@@ -664,6 +1015,9 @@ namespace HauRueck {
 			
 			// aapt resource value: 0x7f09006c
 			public const int OrderPosition = 2131296364;
+			
+			// aapt resource value: 0x7f0900a0
+			public const int OrderPositionDetails = 2131296416;
 			
 			// aapt resource value: 0x7f09008b
 			public const int Question_ReallyDeleteOrderPosition = 2131296395;
@@ -698,11 +1052,17 @@ namespace HauRueck {
 			// aapt resource value: 0x7f090073
 			public const int SolidCubicMeter = 2131296371;
 			
+			// aapt resource value: 0x7f0900a1
+			public const int SolidCubicMeterUnitFormat = 2131296417;
+			
 			// aapt resource value: 0x7f09008f
 			public const int SolidCubicMeterValue_Format = 2131296399;
 			
 			// aapt resource value: 0x7f090074
 			public const int SolidCubicMeter_Short = 2131296372;
+			
+			// aapt resource value: 0x7f0900a2
+			public const int TakeNote = 2131296418;
 			
 			// aapt resource value: 0x7f09008d
 			public const int Text_CallFailed = 2131296397;
@@ -776,6 +1136,9 @@ namespace HauRueck {
 			// aapt resource value: 0x7f090004
 			public const int UsedLibraries = 2131296260;
 			
+			// aapt resource value: 0x7f0900a3
+			public const int Warning = 2131296419;
+			
 			// aapt resource value: 0x7f09004e
 			public const int Yes = 2131296334;
 			
@@ -784,6 +1147,45 @@ namespace HauRueck {
 			
 			// aapt resource value: 0x7f09000b
 			public const int ZhebrakovInfo = 2131296267;
+			
+			// aapt resource value: 0x7f0900a4
+			public const int app_name = 2131296420;
+			
+			// aapt resource value: 0x7f0900a5
+			public const int cannot_open_map_due_to_inactive_gps = 2131296421;
+			
+			// aapt resource value: 0x7f0900a6
+			public const int cannot_open_map_due_to_no_internet = 2131296422;
+			
+			// aapt resource value: 0x7f0900a7
+			public const int current_location_aquired = 2131296423;
+			
+			// aapt resource value: 0x7f0900a8
+			public const int cutPieceAmountLengthDiameterFormat = 2131296424;
+			
+			// aapt resource value: 0x7f0900a9
+			public const int cutPieceSolidCubicMeterFormat = 2131296425;
+			
+			// aapt resource value: 0x7f0900aa
+			public const int cut_piece = 2131296426;
+			
+			// aapt resource value: 0x7f0900ab
+			public const int deleted = 2131296427;
+			
+			// aapt resource value: 0x7f0900ac
+			public const int listJoinDelimiter = 2131296428;
+			
+			// aapt resource value: 0x7f0900ad
+			public const int modified = 2131296429;
+			
+			// aapt resource value: 0x7f0900ae
+			public const int no = 2131296430;
+			
+			// aapt resource value: 0x7f0900af
+			public const int nullForestDistrict = 2131296431;
+			
+			// aapt resource value: 0x7f0900b0
+			public const int order_position = 2131296432;
 			
 			// aapt resource value: 0x7f09000c
 			public const int prefs_category_common_key = 2131296268;
@@ -934,6 +1336,24 @@ namespace HauRueck {
 			
 			// aapt resource value: 0x7f09000e
 			public const int prefs_screen_title_email_settings = 2131296270;
+			
+			// aapt resource value: 0x7f0900b1
+			public const int question = 2131296433;
+			
+			// aapt resource value: 0x7f0900b2
+			public const int question_delete_order_position = 2131296434;
+			
+			// aapt resource value: 0x7f0900b3
+			public const int rescuePointIdDescriptionFormat = 2131296435;
+			
+			// aapt resource value: 0x7f0900b4
+			public const int reset = 2131296436;
+			
+			// aapt resource value: 0x7f0900b5
+			public const int sizeGradeFormattedAbbrFromToFormat = 2131296437;
+			
+			// aapt resource value: 0x7f0900b6
+			public const int yes = 2131296438;
 			
 			static String() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();

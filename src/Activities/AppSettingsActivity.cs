@@ -15,7 +15,7 @@ namespace HauRueck.Activities
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            AddPreferencesFromResource(Resource.Xml.App_Preferences);
+            AddPreferencesFromResource(Resource.Xml.app_settings);
 
             var key = Resources.GetString(Resource.String.Emergency);
             var category = (PreferenceCategory)FindPreference(key);

@@ -72,13 +72,13 @@ namespace HauRueck.Activities.Work
               cutPiece.IsFetched = !cutPiece.IsFetched;
               cutPiece.OwnerOrderPosition.Save();
 
-              var fetchImageView = cutPieceView.FindViewById<ImageView>(Resource.Id.is_fetched_imageview);
+              var fetchImageView = cutPieceView.FindViewById<ImageView>(Resource.Id.imgCutPieceFetchState);
               int resourceId = cutPiece.IsFetched ? Resource.Drawable.logs_stapled : Resource.Drawable.logs_unstapled;
               fetchImageView.SetImageResource(resourceId);
 
               // Update the group layout, which shows the current solid cubic metre amount, as well.
               var orderPositionView = (View)adapter.GetGroup(e.GroupPosition);
-              var amountShownTextView = orderPositionView.FindViewById<TextView>(Resource.Id.amount_show_textview);
+              var amountShownTextView = orderPositionView.FindViewById<TextView>(Resource.Id.txtCount);
               amountShownTextView.Text = cutPiece.OwnerOrderPosition.ToFormattedSolidCubicMeterVarianceString();
             }
             catch (Exception ex)

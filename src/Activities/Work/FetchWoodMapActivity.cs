@@ -3,6 +3,7 @@ namespace HauRueck.Activities.Work
   using System;
   using System.IO;
   using System.Linq;
+  using Environment = System.Environment;
 
   using Android.App;
   using Android.OS;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content.Res;
-using Android.Telephony;
 
 namespace HauRueck.Data.Extensions
 {

@@ -2,7 +2,6 @@ using Android.App;
 using Android.Content;
 using Android.Content.Res;
 using Android.Net;
-using Android.Telephony;
 
 namespace HauRueck.Data.Extensions
 {
