@@ -51,7 +51,7 @@ namespace Android.Widget
 
         public bool Checked { get; set; }
 
-        internal override string ScreenText => (Checked ? "[x] " : "[ ] ") + Text;
+        internal override string ScreenText => (Checked ? "[x]" : "[ ]") + (string.IsNullOrEmpty(Text) ? "" : " " + Text);
     }
 
     public class ImageView : View
@@ -264,7 +264,7 @@ namespace Android.Widget
         internal void LongClick(int group, int? child)
         {
             var view = child == null ? GroupView(group) : ChildView(group, child.Value);
-            var id = child == null ? ((long)group << 32) | 0xFFFFFFFFL : unchecked((long)0x8000000000000000UL) | ((long)group << 32) | (uint)child.Value;
+            var id = child == null ? (long)group << 32 : unchecked((long)0x8000000000000000UL) | ((long)group << 32) | (uint)child.Value;
             ItemLongClick?.Invoke(this, new ItemLongClickEventArgs(view, id));
         }
 

@@ -46,7 +46,8 @@ service anvil {
 }
 EOF
   chown -R dovecot:dovecot "$dir/mail"
-  dovecot -c "$dir/dovecot.conf"
+  # The daemon must not hold the caller's output open.
+  dovecot -c "$dir/dovecot.conf" </dev/null >"$dir/start.log" 2>&1 || { cat "$dir/start.log" >&2; exit 1; }
   for _ in $(seq 100); do
     if (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then exit 0; fi
     sleep 0.1
