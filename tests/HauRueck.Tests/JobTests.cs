@@ -97,16 +97,18 @@ namespace HauRueck.Tests
             using var phone = new Phone();
             phone.Put("a.xml", Phone.Position("Eichenau"));
             phone.Put("b.xml", Phone.Position("Buchwald"));
+            phone.Put("c.xml", Phone.Position("Eichenau"));
             phone.Launch();
             var screen = phone.Run("select mainWorkingAreaSpinner 2");
             Assert.Equal("> 2: Eichenau | 12a", Line(screen, "> 2:"));
+            Assert.DoesNotContain(" 3: ", screen);
             screen = phone.Run("tap mainFetchWoodButton");
             Assert.Contains("ForestDistrictTextView TextView \"Eichenau\"", screen);
-            Assert.Contains("Eichenau", Line(screen, "group 0:"));
-            Assert.DoesNotContain("group 1:", screen);
+            Assert.Contains("Eichenau", Line(screen, "group 1:"));
+            Assert.DoesNotContain("group 2:", screen);
             phone.Run("back");
             phone.Run("select mainWorkingAreaSpinner 0");
-            Assert.Contains("group 1:", phone.Run("tap mainFetchWoodButton"));
+            Assert.Contains("group 2:", phone.Run("tap mainFetchWoodButton"));
         }
 
         [Fact]
