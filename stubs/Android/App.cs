@@ -147,7 +147,7 @@ namespace Android.App
                 // As on Android, the handler runs, then the dialog closes.
                 button.Click += (s, e) =>
                 {
-                    handler?.Invoke(_dialog, new DialogClickEventArgs((int)which));
+                    handler?.Invoke(_dialog, new DialogClickEventArgs());
                     _dialog.Dismiss();
                 };
                 _dialog.Buttons[which] = button;

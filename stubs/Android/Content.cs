@@ -114,12 +114,6 @@ namespace Android.Content
 
     public class DialogClickEventArgs : EventArgs
     {
-        public DialogClickEventArgs(int which)
-        {
-            Which = which;
-        }
-
-        public int Which { get; }
     }
 
     public interface ISharedPreferences

@@ -75,8 +75,6 @@ namespace Java.IO
                 .Select(n => new File(_path, n))
                 .ToArray();
         }
-
-        public override string ToString() => _path;
     }
 }
 

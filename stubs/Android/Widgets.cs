@@ -121,15 +121,12 @@ namespace Android.Widget
 
         public class ItemClickEventArgs : EventArgs
         {
-            internal ItemClickEventArgs(View view, int position)
+            internal ItemClickEventArgs(View view)
             {
                 View = view;
-                Position = position;
             }
 
             public View View { get; }
-
-            public int Position { get; }
         }
 
         public class ItemLongClickEventArgs : EventArgs
@@ -198,7 +195,7 @@ namespace Android.Widget
             }
         }
 
-        internal void ClickItem(int position) => ItemClick?.Invoke(this, new ItemClickEventArgs(Children.ElementAt(position), position));
+        internal void ClickItem(int position) => ItemClick?.Invoke(this, new ItemClickEventArgs(Children.ElementAt(position)));
     }
 
     public enum PackedPositionType
@@ -258,7 +255,7 @@ namespace Android.Widget
             if (_expanded.Add(group)) ExpandableListAdapter.OnGroupExpanded(group);
         }
 
-        internal void ClickChild(int group, int child) => ChildClick?.Invoke(this, new ChildClickEventArgs(ChildView(group, child), group, child));
+        internal void ClickChild(int group, int child) => ChildClick?.Invoke(this, new ChildClickEventArgs(ChildView(group, child), group));
 
         /// <summary>Long-press ids are packed as Android packs them.</summary>
         internal void LongClick(int group, int? child)
@@ -270,18 +267,15 @@ namespace Android.Widget
 
         public class ChildClickEventArgs : EventArgs
         {
-            internal ChildClickEventArgs(View clickedView, int groupPosition, int childPosition)
+            internal ChildClickEventArgs(View clickedView, int groupPosition)
             {
                 ClickedView = clickedView;
                 GroupPosition = groupPosition;
-                ChildPosition = childPosition;
             }
 
             public View ClickedView { get; }
 
             public int GroupPosition { get; }
-
-            public int ChildPosition { get; }
         }
     }
 
