@@ -215,8 +215,9 @@ namespace Android
         static IEnumerable<View> Visible(View view)
             => view == null || view.Visibility != ViewStates.Visible ? Enumerable.Empty<View>() : new[] { view }.Concat(view.Children.SelectMany(Visible));
 
-        /// <summary>The views the user can reach: those of the dialog on top, else those of the top activity.</summary>
-        IEnumerable<View> Views() => TopDialog is Dialog dialog ? Visible(dialog.View).Concat(dialog.Buttons.Values) : Visible(Top.ContentView);
+        /// <summary>The views the user can reach: none under an open context menu, those of the dialog on top, else those of the top activity.</summary>
+        IEnumerable<View> Views() => ContextMenu != null ? Enumerable.Empty<View>()
+            : TopDialog is Dialog dialog ? Visible(dialog.View).Concat(dialog.Buttons.Values) : Visible(Top.ContentView);
 
         T Find<T>(string idOrText) where T : View
             => Views().OfType<T>().FirstOrDefault(v => IdName(v.Id) == idOrText || v.ScreenText == idOrText)
