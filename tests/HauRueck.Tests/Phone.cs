@@ -87,14 +87,21 @@ namespace HauRueck.Tests
 
         public Pop3Server()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            Port = FreePort();
             Bash("start " + _dir + " " + Port + " logger secret");
         }
 
         public int Port { get; }
+
+        /// <summary>A port on 127.0.0.1 that nothing listens on.</summary>
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
 
         public string[] Mails => Directory.GetFiles(Path.Combine(_dir, "mail", "logger", "new")).Concat(Directory.GetFiles(Path.Combine(_dir, "mail", "logger", "cur"))).ToArray();
 

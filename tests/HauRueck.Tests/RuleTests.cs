@@ -1,7 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Xunit;
 
 namespace HauRueck.Tests
@@ -52,13 +50,9 @@ namespace HauRueck.Tests
         [Fact]
         public void AnUnreachableServerIsToastedAndRetrievalStaysPossible()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
             using var phone = new Phone();
             phone.Launch();
-            phone.SetPop3(port);
+            phone.SetPop3(Pop3Server.FreePort());
             Assert.Contains("toast: Connection refused", phone.Run("tap mainRetrieveOrderPositionsButton"));
             Assert.Contains("toast: Connection refused", phone.Run("tap mainRetrieveOrderPositionsButton"));
         }
