@@ -38,6 +38,20 @@ namespace HauRueck.Tests
         }
 
         [Fact]
+        public void DeletingTheLastPositionEmptiesTheList()
+        {
+            using var phone = new Phone();
+            phone.Put("a.xml", Phone.Position("Eichenau"));
+            phone.Launch();
+            phone.Run("tap mainFetchWoodButton");
+            phone.Run("hold order_positions_cutpieces_expandablelistview 0");
+            phone.Run("context context_menu_delete_order_position");
+            var screen = phone.Run("button positive");
+            Assert.DoesNotContain("group 0:", screen);
+            Assert.DoesNotContain("show_map_button", screen);
+        }
+
+        [Fact]
         public void RetrievalWithoutPop3SettingsOpensTheSettings()
         {
             using var phone = new Phone();

@@ -275,8 +275,8 @@ namespace HauRueck.Activities.Work
     {
       WoodLoggerOrderPosition[] orderPositions =  AppHelper.GetOrderPositionsOfSelectedWorkingArea();
 
-      // With no order positions the list keeps its previous adapter and only the empty text is
-      // shown.
+      // With no order positions the list gets an empty adapter, the map button is hidden and the
+      // empty text is shown.
       if (orderPositions.Length > 0)
       {
         this.NoEntriesTextView.Visibility = ViewStates.Gone;
@@ -299,6 +299,8 @@ namespace HauRueck.Activities.Work
       else
       {
         this.NoEntriesTextView.Visibility = ViewStates.Visible;
+        this.OrderPositionsCutPiecesExpandableListView.SetAdapter(new FetchWoodAdapter(this.OrderPositionsCutPiecesExpandableListView));
+        this.ShowMapButton.Visibility = ViewStates.Gone;
       }
     }
 
