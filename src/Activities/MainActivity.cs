@@ -424,7 +424,7 @@ namespace HauRueck.Activities
                         return InfoAboutDialog.Show(this);
 
                     default:
-                        return base.OnContextItemSelected(item);
+                        return base.OnOptionsItemSelected(item);
                 }
             }
             catch (Exception e)

@@ -16,7 +16,7 @@ namespace HauRueck.Data
 		private PhoneConnectionEnum connectionField = PhoneConnectionEnum.Unknown;
 
 		[XmlIgnore]
-		public string NumberWithDigitsOnly { get { return new string (Number.ToCharArray ().Where (c => char.IsDigit (c)).ToArray ()); } }
+		public string NumberWithDigitsOnly { get { return new string ((Number ?? string.Empty).ToCharArray ().Where (c => char.IsDigit (c)).ToArray ()); } }
 
 		public override string ToString ()
 		{
@@ -31,7 +31,7 @@ namespace HauRueck.Data
 
 		public override int GetHashCode ()
 		{
-			return Number.GetHashCode ();
+			return (Number ?? string.Empty).GetHashCode ();
 		}
 
 		[System.Xml.Serialization.XmlAttributeAttribute]

@@ -16,17 +16,29 @@ namespace HauRueck.Dialogs
 	/// </summary>
 	internal sealed class CutPieceDetailsDialog : DialogFragment
 	{
-		private readonly WoodLoggerCutPiece _cutPiece;
+		private WoodLoggerCutPiece _cutPiece;
+
+		/// <summary>
+		/// Used by the system when it recreates the dialog; the cut piece comes from the arguments.
+		/// </summary>
+		public CutPieceDetailsDialog()
+		{
+		}
 
 		public CutPieceDetailsDialog(WoodLoggerCutPiece cutPiece)
 		{
 			if (cutPiece == null) throw new ArgumentNullException(Member.GetName(() => cutPiece));
 
-			_cutPiece = cutPiece;
+			// The arguments are kept when the system recreates the dialog.
+			Arguments = new Bundle();
+			Arguments.PutString(typeof(WoodLoggerCutPiece).Name, new WoodLoggerCutPieces { WoodLoggerCutPiece = { cutPiece } }.Serialize());
+			// Fragment-level flag, handed on to the dialog; back and outside touch cannot dismiss it.
+			Cancelable = false;
 		}
 
 		public override Dialog OnCreateDialog(Bundle savedInstanceState)
 		{
+			_cutPiece = WoodLoggerCutPieces.Deserialize(Arguments.GetString(typeof(WoodLoggerCutPiece).Name)).WoodLoggerCutPiece[0];
 			var view = Activity.LayoutInflater.Inflate(Resource.Layout.CutPieceDetailsDialog, null);
 
 			view.FindViewById<TextView>(Resource.Id.number).Text = _cutPiece.Number.ToString();

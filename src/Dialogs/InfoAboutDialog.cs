@@ -17,7 +17,10 @@ namespace HauRueck.Dialogs
     internal sealed class InfoAboutDialog : DialogFragment
     {
         public InfoAboutDialog()
-        { }
+        {
+            // Fragment-level flag, handed on to the dialog; back and outside touch cannot dismiss it.
+            Cancelable = false;
+        }
 
         public static bool Show(FragmentActivity activity)
         {

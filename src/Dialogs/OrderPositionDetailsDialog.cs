@@ -17,17 +17,31 @@ namespace HauRueck.Dialogs
 	/// </summary>
 	internal sealed class OrderPositionDetailsDialog : DialogFragment
 	{
-		private readonly WoodLoggerOrderPosition _orderPosition;
+		private WoodLoggerOrderPosition _orderPosition;
+
+		/// <summary>
+		/// Used by the system when it recreates the dialog; the order position comes from the
+		/// arguments.
+		/// </summary>
+		public OrderPositionDetailsDialog()
+		{
+		}
 
 		public OrderPositionDetailsDialog(WoodLoggerOrderPosition orderPosition)
 		{
 			if (orderPosition == null) throw new ArgumentNullException(Member.GetName(() => orderPosition));
 
-			_orderPosition = orderPosition;
+			// The arguments are kept when the system recreates the dialog.
+			Arguments = new Bundle();
+			Arguments.PutString(typeof(WoodLoggerOrderPosition).Name, orderPosition.Serialize());
+			// Fragment-level flag, handed on to the dialog; back and outside touch cannot dismiss it.
+			Cancelable = false;
 		}
 
 		public override Dialog OnCreateDialog(Bundle savedInstanceState)
 		{
+			// Only shown, so the copy needs no file path.
+			_orderPosition = WoodLoggerOrderPosition.Deserialize(Arguments.GetString(typeof(WoodLoggerOrderPosition).Name), null);
 			var view = Activity.LayoutInflater.Inflate(Resource.Layout.OrderPositionDetailsDialog, null);
 
 			// Shows today or yesterday by word, otherwise a short date, followed by the time.

@@ -21,7 +21,8 @@ namespace HauRueck.Fragments
 		/// </summary>
 		private readonly Dictionary<Button, Phone> _buttonPhoneNumberMappings = new Dictionary<Button, Phone>();
 		/// <summary>
-		/// Replaced by NewInstance; the empty default keeps OnCreateView from hitting null.
+		/// Read from the arguments in OnCreateView; the system keeps them when it recreates the
+		/// fragment.
 		/// </summary>
 		private Contact _contact = new Contact();
 
@@ -29,7 +30,8 @@ namespace HauRueck.Fragments
 		{
 			if (contact == null) throw new ArgumentNullException(Member.GetName(() => contact));
 
-			var fragment = new ContactFragment { _contact = contact };
+			var fragment = new ContactFragment { Arguments = new Bundle() };
+			fragment.Arguments.PutString(typeof(Contact).Name, contact.Serialize());
 
 			return fragment;
 		}
@@ -55,6 +57,9 @@ namespace HauRueck.Fragments
 			// adds it itself.
 			base.OnCreateView(inflater, container, savedInstanceState);
 
+			_contact = Contact.Deserialize(Arguments.GetString(typeof(Contact).Name));
+			// A view built again gets new buttons, so the old ones are dropped.
+			_buttonPhoneNumberMappings.Clear();
 			var rootView = (Android.Widget.LinearLayout)inflater.Inflate(Resource.Layout.ContactFragment, null, false);
 
 			var contactNameTextView = rootView.FindViewById<TextView>(Resource.Id.contactNameTextView);
@@ -67,8 +72,7 @@ namespace HauRueck.Fragments
 					{
 						Text = phoneNumber.Number
 					};
-				// Filled each time the view is built; a second OnCreateView adds new buttons
-				// beside the old keys.
+				// Filled each time the view is built.
 				_buttonPhoneNumberMappings.Add(phoneButton, phoneNumber);
 
 				int drawableId;

@@ -46,7 +46,7 @@ namespace HauRueck.Fragments
             base.OnCreateView(inflater, container, savedInstanceState);
 
             var view = inflater.Inflate(Resource.Layout.Adapter_WorkingAreaSelectionItem,
-                container, attachToRoot: true);
+                container, attachToRoot: false);
 
             return view;
         }

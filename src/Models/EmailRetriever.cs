@@ -142,8 +142,8 @@ namespace HauRueck.Models
                         {
                             using (var uncompressedStream = new MemoryStream())
                             {
-                                // An entry that fails to read or deserialize is dropped; the other
-                                // entries are still processed.
+                                // An entry that fails to read or deserialize is dropped and logged;
+                                // the other entries are still processed.
                                 try
                                 {
                                     // Read returns -1 at the end of the current entry, not the
@@ -155,8 +155,9 @@ namespace HauRueck.Models
                                     orderPosition.DateTimeRetrieved = DateTime.Now;
                                     orderPositions.Add(orderPosition);
                                 }
-                                catch
+                                catch (Exception e)
                                 {
+                                    AppHelper.Log.Error(entry.Name + ": " + e.Message);
                                 }
                             }
                         }

@@ -63,7 +63,9 @@ namespace Android.App
         {
         }
 
-        public virtual void OnBackPressed() => Device.Current.Finish(this);
+        public virtual void OnBackPressed() => Finish();
+
+        public void Finish() => Device.Current.Finish(this);
 
         public void RegisterForContextMenu(View view) => _contextMenuViews.Add(view);
 
@@ -212,6 +214,8 @@ namespace Android.Support.V4.App
         public FragmentActivity Activity { get; internal set; }
 
         public View View { get; internal set; }
+
+        public Bundle Arguments { get; set; }
 
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
 

@@ -54,7 +54,7 @@ namespace Android.Content
 
     public class Intent : Java.Lang.Object
     {
-        public const string ActionCall = "android.intent.action.CALL";
+        public const string ActionDial = "android.intent.action.DIAL";
         public const string ActionView = "android.intent.action.VIEW";
 
         readonly Dictionary<string, object> _extras = new Dictionary<string, object>();

@@ -273,7 +273,8 @@ namespace Android
             activity.Intent = intent;
             Activities.Add(activity);
             activity.OnCreate(null);
-            activity.OnResume();
+            // An activity that finished itself in OnCreate is not resumed.
+            if (Activities.Contains(activity)) activity.OnResume();
         }
 
         internal void Finish(Activity activity)

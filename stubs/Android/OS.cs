@@ -10,6 +10,11 @@ namespace Android.OS
 {
     public class Bundle : Java.Lang.Object
     {
+        readonly Dictionary<string, string> _strings = new Dictionary<string, string>();
+
+        public void PutString(string key, string value) => _strings[key] = value;
+
+        public string GetString(string key) => _strings.TryGetValue(key, out var value) ? value : null;
     }
 
     /// <summary>Runs the background work and then the completion before Execute returns: no threads.</summary>
@@ -50,13 +55,21 @@ namespace Android.OS
                 Tag = tag;
             }
 
+            bool _referenceCounted = true;
+
             internal string Tag { get; }
 
-            public void Acquire() => Device.Current.WakeLocks.Add(this);
+            /// <summary>Not reference-counted, the lock is held once however often it is acquired, and one Release frees it.</summary>
+            public void SetReferenceCounted(bool value) => _referenceCounted = value;
+
+            public void Acquire()
+            {
+                if (_referenceCounted || !Device.Current.WakeLocks.Contains(this)) Device.Current.WakeLocks.Add(this);
+            }
 
             public void Release()
             {
-                if (!Device.Current.WakeLocks.Remove(this)) throw new InvalidOperationException("WakeLock under-locked " + Tag);
+                if (!Device.Current.WakeLocks.Remove(this) && _referenceCounted) throw new InvalidOperationException("WakeLock under-locked " + Tag);
             }
         }
     }

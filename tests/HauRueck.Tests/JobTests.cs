@@ -189,12 +189,12 @@ namespace HauRueck.Tests
             Assert.Contains("== DetailedRescuePointInfoActivity ==", screen);
             Assert.Contains("\"Eichenau-12 - Parkplatz Waldweg\"", screen);
             Assert.Contains("contactNameTextView TextView \"Revierförster Müller\"", screen);
-            Assert.Contains("started: android.intent.action.CALL tel:01711234567", phone.Run("tap \"0171 1234567\""));
+            Assert.Contains("started: android.intent.action.DIAL tel:01711234567", phone.Run("tap \"0171 1234567\""));
             phone.Run("back");
             phone.Run("hold " + List + " 1");
             screen = phone.Run("context context_menu_show_order_position_rescue_point");
             Assert.Contains("\"Allg. Notruf (DRK)\"", screen);
-            Assert.Contains("started: android.intent.action.CALL tel:112", phone.Run("tap 112"));
+            Assert.Contains("started: android.intent.action.DIAL tel:112", phone.Run("tap 112"));
         }
 
         [Fact]
@@ -225,7 +225,12 @@ namespace HauRueck.Tests
             screen = phone.Run("js FirstGpsFix");
             Assert.Contains("toast: Eigene Position ermittelt.", screen);
             Assert.Contains("sound: content://settings/system/notification_sound", screen);
+            phone.Run("open");
             Assert.DoesNotContain("wake lock held", phone.Run("back"));
+            Directory.Delete(phone.TempDir, true);
+            screen = phone.Run("tap show_map_button");
+            Assert.Contains("== FetchWoodListActivity ==", screen);
+            Assert.DoesNotContain("wake lock held", screen);
         }
 
         [Fact]

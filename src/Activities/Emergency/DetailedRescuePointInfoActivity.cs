@@ -40,14 +40,18 @@ namespace HauRueck.Activities.Emergency
                 }
 
                 // All contact fragments go into a single transaction, so they are added together
-                // in array order with one commit.
-                var tx = SupportFragmentManager.BeginTransaction();
-                foreach (var contact in contactsArray)
+                // in array order with one commit. A recreated activity gets them back from its saved
+                // state, so they are only added on a fresh start.
+                if (bundle == null)
                 {
-                    tx.Add(Resource.Id.detailedRescuePointInfoContactFragmentContainerLinearLayout, ContactFragment.NewInstance(contact));
-                }
+                    var tx = SupportFragmentManager.BeginTransaction();
+                    foreach (var contact in contactsArray)
+                    {
+                        tx.Add(Resource.Id.detailedRescuePointInfoContactFragmentContainerLinearLayout, ContactFragment.NewInstance(contact));
+                    }
 
-                tx.Commit();
+                    tx.Commit();
+                }
                 RescuePointIdAndDescriptionTextView.Text = rescuePoint.ToFormattedIdDescriptionString();
             }
             catch (Exception e)

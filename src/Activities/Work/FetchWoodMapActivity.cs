@@ -73,8 +73,10 @@ namespace HauRueck.Activities.Work
 
         var powerManager = (PowerManager)this.GetSystemService(FragmentActivity.PowerService);
         // The lock is taken in OnResume and released on back press, keeping the screen on while
-        // the map is used outdoors.
+        // the map is used outdoors. It is not reference-counted, so one release frees it however
+        // often the activity was resumed.
         _wakeLock = powerManager.NewWakeLock(WakeLockFlags.ScreenDim, typeof(FetchWoodMapActivity).Name);
+        _wakeLock.SetReferenceCounted(false);
 
         // Add one notification listener for each notification type
         Action<string> gpsOnSuccess = notUsed => 
@@ -133,6 +135,7 @@ namespace HauRueck.Activities.Work
         AppHelper.Log.Fatal(ex.Message);
         AppHelper.Log.Fatal(ex.StackTrace);
         Toast.MakeText(this, ex.Message, ToastLength.Short).Show();
+        this.Finish();
       }
     }
 
@@ -155,7 +158,7 @@ namespace HauRueck.Activities.Work
         AppHelper.Log.Error(ex.Message);
       }
 
-      // Release matches the Acquire done in OnResume.
+      // Release frees the lock taken in OnResume.
       _wakeLock.Release();
 
       base.OnBackPressed();

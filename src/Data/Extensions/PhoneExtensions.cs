@@ -22,10 +22,9 @@ namespace HauRueck.Data.Extensions
     /// <param name="callingActivity">The calling activity.</param>
     public static void Dial(this Phone phoneNumber, Activity callingActivity)
     {
-      // ActionCall places the call right away instead of opening the dialer. Android only allows
-      // it with the CALL_PHONE permission.
+      // ActionDial opens the dialer with the number; the user places the call there.
       Uri phoneAction = Uri.Parse("tel:" + phoneNumber.NumberWithDigitsOnly);
-      Intent phoneActivity = new Intent(Intent.ActionCall, phoneAction);
+      Intent phoneActivity = new Intent(Intent.ActionDial, phoneAction);
       callingActivity.StartActivity(phoneActivity);
     }
   }
