@@ -24,7 +24,7 @@ namespace HauRueck.Fragments
 		/// Read from the arguments in OnCreateView; the system keeps them when it recreates the
 		/// fragment.
 		/// </summary>
-		private Contact _contact = new Contact();
+		private Contact _contact;
 
 		public static ContactFragment NewInstance(Contact contact)
 		{
