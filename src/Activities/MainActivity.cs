@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Android.App;
-using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Support.V4.App;
@@ -107,11 +106,11 @@ namespace HauRueck.Activities
                                 if (result.Length < dataDirFiles.Length)
                                 {
                                     var mismatch = dataDirFiles.Length - result.Length;
-                                    var errorMsg = ((Context)this).Resources.GetString(Resource.String.DataDirFilesCountMismatchModel, dataDirFiles.Length, mismatch);
+                                    var errorMsg = Resources.GetString(Resource.String.DataDirFilesCountMismatchModel, dataDirFiles.Length, mismatch);
 
                                     new AlertDialog.Builder(this)
                                         .SetIcon(Resource.Drawable.Danger128)
-                                        .SetTitle(((Context)this).Resources.GetString(Resource.String.Warning))
+                                        .SetTitle(Resources.GetString(Resource.String.Warning))
                                         .SetView(new TextView(this) { Text = errorMsg })
                                         .SetNegativeButton(Resource.String.TakeNote, (s, ea) => { })
                                         .SetCancelable(false)

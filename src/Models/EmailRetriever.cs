@@ -164,8 +164,7 @@ namespace HauRueck.Models
                     }
 			    }
 			}
-				var result = new EmailResult(validMessageNumber, orderPositions.ToArray());
-				return result;
+			return new EmailResult(validMessageNumber, orderPositions.ToArray());
 		}
 
 		public void Delete(int messageNumber)

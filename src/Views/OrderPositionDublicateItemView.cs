@@ -35,7 +35,7 @@ namespace HauRueck.Views
         public void Prepare(Activity activity, WoodLoggerOrderPosition entity)
         {
             _orderPosition = entity;
-            var item = (ViewGroup)activity.LayoutInflater.Inflate(Resource.Layout.OrderPositionDublicateItemLayout, null);
+            var item = activity.LayoutInflater.Inflate(Resource.Layout.OrderPositionDublicateItemLayout, null);
             item.FindViewById<TextView>(Resource.Id.forestHoldingValueTextView).Text = entity.ForestHolding;
             item.FindViewById<TextView>(Resource.Id.forestDistrictValueTextView).Text = entity.WorkingArea.ForestDistrict;
             item.FindViewById<TextView>(Resource.Id.sectionValueTextView).Text = entity.WorkingArea.Section;

@@ -15,7 +15,7 @@ namespace HauRueck.Views
             : base(activity)
         {
             Orientation = Orientation.Vertical;
-            var item = (ViewGroup)activity.LayoutInflater.Inflate(Resource.Layout.WorkingareaSelectionItemLayout, null);
+            var item = activity.LayoutInflater.Inflate(Resource.Layout.WorkingareaSelectionItemLayout, null);
             item.FindViewById<TextView>(Resource.Id.forestDistrictValueTextView).Text = workingArea.ForestDistrict;
             item.FindViewById<TextView>(Resource.Id.sectionValueTextView).Text = workingArea.Section;
             AddView(item);

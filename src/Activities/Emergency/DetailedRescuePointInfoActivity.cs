@@ -29,8 +29,7 @@ namespace HauRueck.Activities.Emergency
                 // missing or malformed extra lands in the catch below and is only shown as a
                 // toast.
                 var rescuePoint = RescuePoint.Deserialize(Intent.GetStringExtra(typeof(RescuePoint).Name));
-                var contacts = (Intent.GetStringArrayExtra(typeof(Contacts).Name) ?? new string[0]).Select(s => Contact.Deserialize(s));
-                var contactsArray = contacts.ToArray();
+                var contactsArray = (Intent.GetStringArrayExtra(typeof(Contacts).Name) ?? new string[0]).Select(s => Contact.Deserialize(s)).ToArray();
 
                 // With no contacts passed, Contact.Default is shown instead, so the screen always
                 // lists at least one contact.

@@ -20,9 +20,8 @@ namespace HauRueck.Data.Extensions
     /// <param name="cutPiece">This instance.</param>
     public static string ToFormattedSolidCubicMeterString(this WoodLoggerCutPiece cutPiece)
     {
-      // The volume is cast to double before being passed to the resource format and shown without
-      // unit conversion.
-      return Res.GetString(Resource.String.cutPieceSolidCubicMeterFormat, (double)cutPiece.SolidCubicMeter);
+      // The volume is shown without unit conversion.
+      return Res.GetString(Resource.String.cutPieceSolidCubicMeterFormat, cutPiece.SolidCubicMeter);
     }
 
     /// <summary>
@@ -32,7 +31,7 @@ namespace HauRueck.Data.Extensions
     public static string ToFormattedAmountLengthDiameterString(this WoodLoggerCutPiece cutPiece)
     {
       // anyAmount x anyLengthInM x anyDiameter
-      return Res.GetString(Resource.String.cutPieceAmountLengthDiameterFormat, cutPiece.Amount, ValueConverter.CentimeterToMeter((double)cutPiece.Length), cutPiece.Diameter);
+      return Res.GetString(Resource.String.cutPieceAmountLengthDiameterFormat, cutPiece.Amount, ValueConverter.CentimeterToMeter(cutPiece.Length), cutPiece.Diameter);
     }
   }
 }
