@@ -269,8 +269,8 @@ namespace HauRueck.Activities
                                         // Any messages beyond the ones downloaded are reported as
                                         // missing data, for example 5 on the server and 3
                                         // downloaded gives a warning.
-                                        var messageCount = email.MessageCount - emailsResult.Length;
-                                        if (messageCount > 0)
+                                        var missingMessageCount = email.MessageCount - emailsResult.Length;
+                                        if (missingMessageCount > 0)
                                         {
                                             this.ShowDangerDialog(Resource.String.Warning, Resource.String.MissingDataDirFiles);
                                         }

@@ -23,9 +23,9 @@ namespace HauRueck.Data.Extensions
     public static void Dial(this Phone phoneNumber, Activity callingActivity)
     {
       // ActionDial opens the dialer with the number; the user places the call there.
-      Uri phoneAction = Uri.Parse("tel:" + phoneNumber.NumberWithDigitsOnly);
-      Intent phoneActivity = new Intent(Intent.ActionDial, phoneAction);
-      callingActivity.StartActivity(phoneActivity);
+      Uri phoneUri = Uri.Parse("tel:" + phoneNumber.NumberWithDigitsOnly);
+      Intent dialIntent = new Intent(Intent.ActionDial, phoneUri);
+      callingActivity.StartActivity(dialIntent);
     }
   }
 }

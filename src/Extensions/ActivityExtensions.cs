@@ -3,7 +3,7 @@ using Android.Widget;
 
 namespace HauRueck.Extensions
 {
-	internal static class ActivitiyExtensions
+	internal static class ActivityExtensions
 	{
 		/// <summary>
 		/// The message is shown in a plain TextView set as the dialog view rather than as the
