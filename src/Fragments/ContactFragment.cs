@@ -53,13 +53,13 @@ namespace HauRueck.Fragments
 
 		public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
 		{
-			// The inflated view is not attached to the container, because the fragment manager
-			// adds it itself.
 			base.OnCreateView(inflater, container, savedInstanceState);
 
 			_contact = Contact.Deserialize(Arguments.GetString(typeof(Contact).Name));
 			// A view built again gets new buttons, so the old ones are dropped.
 			_buttonPhoneNumberMappings.Clear();
+			// The inflated view is not attached to the container, because the fragment manager
+			// adds it itself.
 			var rootView = (Android.Widget.LinearLayout)inflater.Inflate(Resource.Layout.ContactFragment, null, false);
 
 			var contactNameTextView = rootView.FindViewById<TextView>(Resource.Id.contactNameTextView);

@@ -9,8 +9,7 @@ namespace HauRueck.Data.Extensions
     // ReSharper restore CheckNamespace
     private static Resources Res
     {
-      // Resources are read on each access from the application context. The format string takes Id
-      // first and Description second.
+      // Resources are read on each access from the application context.
       get { return Android.App.Application.Context.Resources; }
     }
 
@@ -20,6 +19,7 @@ namespace HauRueck.Data.Extensions
     /// <param name="rescuePoint">The rescue point.</param>
     public static string ToFormattedIdDescriptionString(this RescuePoint rescuePoint)
     {
+      // The format string takes Id first and Description second.
       // anyRescuePointId? - anyRescuePointText?
       return Res.GetString(Resource.String.rescuePointIdDescriptionFormat, rescuePoint.Id, rescuePoint.Description);
     }

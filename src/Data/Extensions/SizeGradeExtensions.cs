@@ -9,8 +9,6 @@ namespace HauRueck.Data.Extensions
     // ReSharper restore CheckNamespace
     private static Resources Res 
     { 
-      // The format string receives Abbreviation, From and To in that order, for example "A (10 -
-      // 20)".
       get { return Android.App.Application.Context.Resources; }
     }
 
@@ -20,6 +18,8 @@ namespace HauRueck.Data.Extensions
     /// <param name="sizeGrade">The size grade.</param>
     public static string ToFormattedAbbreviationFromToString(this SizeGrade sizeGrade)
     {
+      // The format string receives Abbreviation, From and To in that order, for example
+      // "A (10 - 20)".
       // anyAbbreviation (anyFromValue - anyToValue)
       return Res.GetString(Resource.String.sizeGradeFormattedAbbrFromToFormat, sizeGrade.Abbreviation, sizeGrade.From, sizeGrade.To);
     }

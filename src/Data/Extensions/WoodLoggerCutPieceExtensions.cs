@@ -10,7 +10,6 @@ namespace HauRueck.Data.Extensions
     // ReSharper restore CheckNamespace
     private static Resources Res 
     { 
-      // Length is stored in centimetres and shown in metres, so a Length of 400 is formatted as 4.
       get { return Android.App.Application.Context.Resources; }
     }
 
@@ -30,6 +29,7 @@ namespace HauRueck.Data.Extensions
     /// <param name="cutPiece">This instance.</param>
     public static string ToFormattedAmountLengthDiameterString(this WoodLoggerCutPiece cutPiece)
     {
+      // Length is stored in centimetres and shown in metres, so a Length of 400 is formatted as 4.
       // anyAmount x anyLengthInM x anyDiameter
       return Res.GetString(Resource.String.cutPieceAmountLengthDiameterFormat, cutPiece.Amount, ValueConverter.CentimeterToMeter(cutPiece.Length), cutPiece.Diameter);
     }
